@@ -53,11 +53,11 @@ public class GameStateController : MonoBehaviour, IGameEventListener
     }
 
     /// <summary>
-    /// Raises the game state changed event
+    /// Raises the game state changed event with the current game state
     /// </summary>
     private void ChangeGameState()
     {
-        gameStateChangedEvent.Raise();
+        gameStateChangedEvent.Raise(gameState.Value);
     }
 
     /// <summary>

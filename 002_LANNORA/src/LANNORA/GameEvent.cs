@@ -28,6 +28,8 @@ namespace LANNORA
 
         public void Raise(params object[] parameters)
         {
+            CheckParameterTypes(parameters);
+
             // Walks the list backwards so that a listener can unregister itself from inside
             // OnEventRaised without another listener being skipped. Listeners registered later are
             // called first.
