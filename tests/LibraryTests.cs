@@ -89,16 +89,22 @@ public class LibraryTests : StandInTest
     }
 
     [Fact]
-    public void Variable_StartsFromTheSavedValue_AndLeavesItAsItWas()
+    public void Variable_StartsFromTheSavedValue_AndLeavesItAsItWas_WhichOnlyEditsOutsidePlaySet()
     {
         IntVariable variable = StandIn.Set(ScriptableObject.CreateInstance<IntVariable>(), ("serialisedValue", 5));
+        object Saved() => typeof(Variable<int>).GetField("serialisedValue", BindingFlags.Instance | BindingFlags.NonPublic)
+            .GetValue(variable);
 
         Assert.Equal(5, variable.Value);
         variable.Value = 7;
 
         Assert.Equal(7, variable.Value);
-        Assert.Equal(5, typeof(Variable<int>).GetField("serialisedValue", BindingFlags.Instance | BindingFlags.NonPublic)
-            .GetValue(variable));
+        Assert.Equal(5, Saved());
+
+        Application.Quit();
+        Assert.Equal(5, variable.Value);
+        variable.Value = 9;
+        Assert.Equal(9, Saved());
     }
 
     [Fact]

@@ -24,12 +24,15 @@ namespace LANNORA
             get
             {
                 Initialise();
-                return runtimeValue;
+                return Application.isPlaying ? runtimeValue : serialisedValue;
             }
             set
             {
                 Initialise();
-                runtimeValue = value;
+                if (Application.isPlaying)
+                    runtimeValue = value;
+                else
+                    serialisedValue = value;
             }
         }
 
