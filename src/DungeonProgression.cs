@@ -4,9 +4,6 @@ public class DungeonProgression : MonoBehaviour
 {
     private float Progression = 0.5f;
 
-    /// <summary>
-    /// Every call adds the given amount. Nothing here resets it.
-    /// </summary>
     void Start()
     {
     }
@@ -15,6 +12,9 @@ public class DungeonProgression : MonoBehaviour
     {
     }
 
+    /// <summary>
+    /// Every call adds the given amount. Nothing here resets it.
+    /// </summary>
     public void ProgressToNextLevel(float additionalDifficulty)
     {
         Progression += additionalDifficulty;
